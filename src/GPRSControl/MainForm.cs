@@ -145,6 +145,53 @@ namespace GPRSControl
                                       "Inactive Payment"
         };
 
+        /// <summary>
+        /// Indexed by the first status digit of a command reply ('0' + code, 0..16). Entry 0 is
+        /// no error.
+        /// </summary>
+        private string[] Status1 = {
+                                    "",
+                                    "Unknown command",
+                                    "Wrong checksum",
+                                    "Wrong sequence number",
+                                    "Missing field",
+                                    "Invalid field",
+                                    "Field too long",
+                                    "No such log entry",
+                                    "Command not allowed now",
+                                    "Wrong PIN",
+                                    "PIN change failed",
+                                    "Invalid value",
+                                    "Settings not saved",
+                                    "Memory error",
+                                    "Device busy",
+                                    "Timeout",
+                                    "General error"
+        };
+
+        /// <summary>
+        /// Indexed by the second status digit of a command reply: SIM, modem and network errors.
+        /// </summary>
+        private string[] Status2 = {
+                                    "",
+                                    "No SIM card",
+                                    "SIM PIN required",
+                                    "SIM PUK required",
+                                    "SIM locked",
+                                    "Wrong SIM PIN",
+                                    "Modem not responding",
+                                    "Modem error",
+                                    "No network",
+                                    "Network registration denied",
+                                    "Weak signal",
+                                    "GPRS attach failed",
+                                    "PPP connection failed",
+                                    "DNS error",
+                                    "Server not reachable",
+                                    "LAN cable disconnected",
+                                    "Connection lost"
+        };
+
         private XmlDocument m_Presets = new XmlDocument();
 
         private IniFile m_ini = new IniFile();
