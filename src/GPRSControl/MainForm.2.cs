@@ -1440,7 +1440,7 @@ namespace GPRSControl
 
         private Control GetNextControl(Control current)
         {
-            int tabIndex = this.Left;
+            int tabIndex = int.MaxValue;
             Control resultControl = current;
             if (current != null)
             {
@@ -1448,12 +1448,13 @@ namespace GPRSControl
                 foreach (Control control in current.Parent.Controls)
                 {
                     // Only controls which are on the same parent, tabable, with index higher
-                    // than the current and not above the bound are valid; the last one found wins.
+                    // than the current and being the closest one are valid.
                     if (control.TabStop == true &&
                         control.TabIndex > current.TabIndex &&
                         control.TabIndex <= tabIndex)
                     {
                         resultControl = control;
+                        tabIndex = control.TabIndex;
                     }
                 }
             }

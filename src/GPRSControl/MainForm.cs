@@ -958,7 +958,7 @@ namespace GPRSControl
 
         private void UpdateSerial()
         {
-
+            UpdateSerialCalrevio();
         }
         private void UpdateSpeed(int speed)
         {
