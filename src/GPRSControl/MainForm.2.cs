@@ -1146,12 +1146,12 @@ namespace GPRSControl
         /// </summary>
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.Alt && e.Control && e.Shift) && (e.KeyValue == 72))
+            if ((e.Alt && e.Control && e.Shift) && ((int)e.KeyCode == 72))
             {
                 btnHack.Visible = !btnHack.Visible;
                 return;
             }
-            if ((e.Alt && e.Control && e.Shift) && (e.KeyValue == 65))
+            if ((e.Alt && e.Control && e.Shift) && ((int)e.KeyCode == 65))
             {
                 // Turning advanced mode on loads the "tabDirect" page, and turning it off saves
                 // it.
@@ -1170,7 +1170,7 @@ namespace GPRSControl
             {
                 // Key code 49 is '1', so Alt+1 selects the first tab. Indices past the last tab
                 // are ignored.
-                int index = e.KeyValue - 49;
+                int index = (int)e.KeyCode - 49;
                 if ((index >= 0) && (index < 10))
                 {
                     if (index < tabctlSettings.TabPages.Count)

@@ -30,7 +30,7 @@ namespace GPRSControl
             if (e.Control)
             {
                 // ctrl + right arrow
-                if (e.KeyValue == 39)
+                if ((int)e.KeyCode == 39)
                 {
                     Control ctrl = GetNextControl(sender as Control);
                     if (ctrl != null)
@@ -38,7 +38,7 @@ namespace GPRSControl
                     return;
                 }
                 // ctrl + left arrow
-                if (e.KeyValue == 37)
+                if ((int)e.KeyCode == 37)
                 {
                     // Ctrl+Left arrow moves focus back one box.
                     Control ctrl = GetPreviousControl(sender as Control);
@@ -248,7 +248,7 @@ namespace GPRSControl
             {
                 // 67 is the C key, so Ctrl+C copies the selected log lines. Each line is followed
                 // by CRLF, including the last one.
-                if ((e.KeyValue == 67) || (e.KeyValue == 99))
+                if (((int)e.KeyCode == 67) || ((int)e.KeyCode == 99))
                 {
                     string txt = "";
 
