@@ -167,7 +167,6 @@ namespace Normevio
             // the catch below closes the port and reports failure.
             m_Port.WriteTimeout = 70;
             m_Port.ReadTimeout = 100;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try
             {
@@ -422,7 +421,6 @@ namespace Normevio
             // subscription and one more Close per serial error.
             m_Port.ErrorReceived += this.ErrorReceivedHandler;
             m_Port.ReadTimeout = 500;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try
             {
