@@ -2,7 +2,8 @@
 """Stand-in for the GPRS/LAN module of the cash register (a device, not rebuilt here).
 
 Opens a pseudo-terminal, links it as /dev/ttyUSB0 (or the path given) and answers, from its
-own in-memory state, what GPRSControl sends over the serial port:
+own in-memory state, what GPRSControl sends over the serial port at the device's speed
+(115200, or the speed given; bytes sent at another speed are noise to it and go unanswered):
 - the probe: EOT to a CAN that ends a burst;
 - text requests: CAN.. ENQ -> ACK, then STX text '/' d1 d2 ETX, answered ACK (NAK on a bad
   checksum) and a reply in the same framing, sent again on NAK;
@@ -14,6 +15,7 @@ import os
 import select
 import signal
 import sys
+import termios
 import time
 import tty
 
@@ -137,7 +139,8 @@ class Device:
         return bytes([ACK]) + body + checksum(body) + end
 
     # ---- the serial line
-    def serve(self, fd):
+    def serve(self, fd, line, speed):
+        """fd: the device's end; line: the program's end, whose speed the program sets."""
         frame = None           # bytes of the frame being received, after STX
         text_mode = False      # the frame follows ENQ/ACK: a text frame, ended by ETX
         can_pending = False    # the last byte was a CAN
@@ -148,7 +151,10 @@ class Device:
                 os.write(fd, bytes([EOT]))
                 can_pending = False
                 continue
-            for b in os.read(fd, 4096):
+            data = os.read(fd, 4096)
+            if termios.tcgetattr(line)[5] != speed:
+                continue
+            for b in data:
                 can_pending = False
                 if b == CAN:
                     frame, text_mode, can_pending = None, False, True
@@ -186,12 +192,13 @@ class Device:
 
 def main():
     link = sys.argv[1] if len(sys.argv) > 1 else '/dev/ttyUSB0'
+    speed = getattr(termios, 'B' + (sys.argv[2] if len(sys.argv) > 2 else '115200'))
     master, slave = os.openpty()
     tty.setraw(slave)          # the slave stays open, so the line lives while ports close
     os.symlink(os.ttyname(slave), link)
     signal.signal(signal.SIGTERM, lambda *args: sys.exit(0))
     try:
-        Device().serve(master)
+        Device().serve(master, slave, speed)
     finally:
         os.unlink(link)
 
