@@ -2,8 +2,8 @@
 """Stand-in for the GPRS/LAN module of the cash register (a device, not rebuilt here).
 
 Opens a pseudo-terminal, links it as /dev/ttyUSB0 (or the path given) and answers, from its
-own in-memory state, what GPRSControl sends over the serial port at the device's speed
-(115200, or the speed given; bytes sent at another speed are noise to it and go unanswered):
+own in-memory state, what GPRSControl sends over the serial port at the device's speed of
+115200 baud (bytes sent at another speed are noise to it and go unanswered):
 - the probe: EOT to a CAN that ends a burst;
 - text requests: CAN.. ENQ -> ACK, then STX text '/' d1 d2 ETX, answered ACK (NAK on a bad
   checksum) and a reply in the same framing, sent again on NAK;
@@ -20,6 +20,7 @@ import time
 import tty
 
 STX, ETX, EOT, ENQ, ACK, LF, NAK, CAN = 0x02, 0x03, 0x04, 0x05, 0x06, 0x0A, 0x15, 0x18
+SPEED = termios.B115200
 BURST_END = 0.02           # a CAN with no byte after it for this long ends a burst
 RESENDS = 5
 VAT_KEY = 'NS;VAT;23KTR9;'
@@ -60,8 +61,8 @@ class Device:
         entry = (time.strftime('%H:%M:%S'), kind, code, message.rstrip(';').replace(';', ' '))
         self.log = (self.log + [entry])[-99:]
 
-    def reject(self, code, request, kind=PARSER_ERROR):
-        self.add_log(kind, code, 'Rejected ' + request)
+    def reject(self, code, request):
+        self.add_log(PARSER_ERROR, code, 'Rejected ' + request)
         return '%02X;%s' % (code, request[3:])
 
     # ---- text requests (NG / NS)
@@ -139,7 +140,7 @@ class Device:
         return bytes([ACK]) + body + checksum(body) + end
 
     # ---- the serial line
-    def serve(self, fd, line, speed):
+    def serve(self, fd, line):
         """fd: the device's end; line: the program's end, whose speed the program sets."""
         frame = None           # bytes of the frame being received, after STX
         text_mode = False      # the frame follows ENQ/ACK: a text frame, ended by ETX
@@ -152,7 +153,8 @@ class Device:
                 can_pending = False
                 continue
             data = os.read(fd, 4096)
-            if termios.tcgetattr(line)[5] != speed:
+            can_pending = False
+            if termios.tcgetattr(line)[5] != SPEED:
                 continue
             for b in data:
                 can_pending = False
@@ -192,13 +194,12 @@ class Device:
 
 def main():
     link = sys.argv[1] if len(sys.argv) > 1 else '/dev/ttyUSB0'
-    speed = getattr(termios, 'B' + (sys.argv[2] if len(sys.argv) > 2 else '115200'))
     master, slave = os.openpty()
     tty.setraw(slave)          # the slave stays open, so the line lives while ports close
     os.symlink(os.ttyname(slave), link)
     signal.signal(signal.SIGTERM, lambda *args: sys.exit(0))
     try:
-        Device().serve(master, slave, speed)
+        Device().serve(master, slave)
     finally:
         os.unlink(link)
 
