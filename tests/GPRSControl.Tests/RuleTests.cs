@@ -21,11 +21,6 @@ public class RuleTests
         return new[] { STX }.Concat(body).Concat(Encoding.ASCII.GetBytes(sum.ToString("00"))).Concat(new[] { ETX }).ToArray();
     }
 
-    static bool Request(MainForm form, string request)
-    {
-        return (bool)Ui.Call(form, "sp_request", request, null);
-    }
-
     [Fact]
     public void TextRequests_NakBadChecksumAndErrorStatus()
     {
@@ -35,7 +30,7 @@ public class RuleTests
             using (FakeLine line = new FakeLine(b => b == ENQ ? new[] { ACK } : b == ETX ? new[] { NAK } : null))
             {
                 Ui.Choose(form, line.Path, "9600");
-                Assert.False(Request(form, "NG;GPR;APN;"));
+                Assert.Null(Ui.Ask(form, "NG;GPR;APN;"));
                 Assert.Equal("No reply from device", Ui.Status(form));
             }
 
@@ -51,15 +46,13 @@ public class RuleTests
             using (FakeLine line = new FakeLine(device))
             {
                 Ui.Choose(form, line.Path, "9600");
-                object[] args = { "NG;GPR;APN;", null };
-                Assert.True((bool)Ui.Call(form, "sp_request", args));
-                Assert.Equal("00;GPR;APN;resent;", args[1]);
+                Assert.Equal("00;GPR;APN;resent;", Ui.Ask(form, "NG;GPR;APN;"));
                 Assert.Equal(1, naks);
             }
 
             // An error status from the stand-in is shown as its err1 text.
             Ui.Choose(form, Ui.DevicePort, Ui.DeviceSpeed);
-            Assert.False(Request(form, "NG;GPR;NOPE;"));
+            Assert.Null(Ui.Ask(form, "NG;GPR;NOPE;"));
             Assert.Equal("Error: 06 - The protocol command is not supported", Ui.Status(form));
         }
     }

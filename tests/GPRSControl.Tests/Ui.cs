@@ -164,12 +164,14 @@ static class Ui
         timer.Dispose();
     }
 
-    /// <summary>Sends a text request through the form's own sp_request; returns the reply.</summary>
+    /// <summary>
+    /// Sends a text request through the form's own sp_request; returns the reply, or null when
+    /// the request fails.
+    /// </summary>
     public static string Ask(MainForm form, string request)
     {
         object[] args = { request, null };
-        Assert.True((bool)Call(form, "sp_request", args), request);
-        return (string)args[1];
+        return (bool)Call(form, "sp_request", args) ? (string)args[1] : null;
     }
 
     /// <summary>The value field of a device reply such as "00;GPR;APN;internet;".</summary>
