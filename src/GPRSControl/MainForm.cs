@@ -847,7 +847,11 @@ namespace GPRSControl
             if (tabctlSettings.TabPages[name] != null)
             {
                 // Adding the page to another TabControl removes it from tabctlSettings, so this
-                // moves the page instead of copying it.
+                // moves the page instead of copying it. A selected page first hands the selection
+                // to the first page: under Mono, moving a selected page that holds the focus
+                // otherwise enters the tab control while its selection still points at that page.
+                if (tabctlSettings.SelectedTab == tabctlSettings.TabPages[name])
+                    tabctlSettings.SelectedIndex = 0;
                 m_hiddenTabs.TabPages.Add(tabctlSettings.TabPages[name]);
             }
         }

@@ -242,13 +242,25 @@ public class JobTests
             Ui.Key(form, Hidden | Keys.A);
             Assert.Equal("tabDirect", tabs.TabPages[3].Name);
 
+            // As a user: the Direct tab selected, the command typed in its box and sent with Enter,
+            // which leaves the focus in the box.
+            tabs.SelectedIndex = 3;
             TextBox command = Ui.Get<TextBox>(form, "txtDirectCMD");
+            command.Focus();
             command.Text = "NG;GPR;APN;";
             Ui.Call(form, "txtDirectCMD_KeyDown", command, new KeyEventArgs(Keys.Enter));
             Assert.Equal(new[] { "NG;GPR;APN;", "00;GPR;APN;" + Ui.Value(form, "NG;GPR;APN;") + ";" }, Items(form, "lstDirectLog"));
+            Assert.True(command.Focused);
 
+            // Hidden from inside, the tab goes and another page is selected; shown again, it works.
             Ui.Key(form, Hidden | Keys.A);
+            Application.DoEvents();
             Assert.Equal(3, tabs.TabPages.Count);
+            Assert.InRange(tabs.SelectedIndex, 0, 2);
+            Ui.Key(form, Hidden | Keys.A);
+            command.Text = "NG;HTTP;address;";
+            Ui.Click(form, "btnDirectSend");
+            Assert.Equal("00;HTTP;address;" + Ui.Value(form, "NG;HTTP;address;") + ";", Items(form, "lstDirectLog").Last());
         }
     }
 
