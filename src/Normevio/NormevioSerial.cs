@@ -108,6 +108,10 @@ namespace Normevio
                 {
                     for (int i = 0; i < m_Port.BytesToRead; i++)
                     {
+                        if (m_ReadBytes == m_ReadBuffer.Length)
+                        {
+                            Array.Resize(ref m_ReadBuffer, m_ReadBytes * 2);
+                        }
                         m_ReadBuffer[m_ReadBytes++] = (byte)m_Port.ReadByte();
                     }
                 }
@@ -340,7 +344,7 @@ namespace Normevio
 
         public void ErrorReceivedHandler(object sender, SerialErrorReceivedEventArgs e)
         {
-            m_Port.Close();
+            EndRead();
         }
 
         public void Close()
@@ -393,16 +397,16 @@ namespace Normevio
 
         /// <summary>
         /// Sends one command frame and collects the reply until end_byte arrives, the Timeout
-        /// elapses or the port closes. Returns an empty array on empty input, on open or write
-        /// failure, or when decryption fails.
+        /// elapses, a serial error is reported or the port closes. Returns an empty array on empty
+        /// input, on open or write failure, or when decryption fails.
         /// </summary>
         public byte[] SendCommand(byte[] buffer, byte end_byte)
         {
             byte[] answer = new byte[0];
 
-            // The whole 256-byte buffer is zeroed, so bytes past the new reply never carry over
-            // from an earlier command.
-            for (int i = 0; i < 256; i++)
+            // The whole buffer is zeroed, so bytes past the new reply never carry over from an
+            // earlier command.
+            for (int i = 0; i < m_ReadBuffer.Length; i++)
             {
                 m_ReadBuffer[i] = 0x00;
             }
@@ -417,8 +421,8 @@ namespace Normevio
                 m_Port.Close();
             }
 
-            // The handler is added on every call and never removed, so each call adds one more
-            // subscription and one more Close per serial error.
+            // Removed before it is added, so the port holds one subscription however many calls.
+            m_Port.ErrorReceived -= this.ErrorReceivedHandler;
             m_Port.ErrorReceived += this.ErrorReceivedHandler;
             m_Port.ReadTimeout = 500;
 
@@ -449,7 +453,7 @@ namespace Normevio
             {
                 Application.DoEvents();
 
-                // ErrorReceivedHandler may close the port while waiting; the loop stops then and
+                // ErrorReceivedHandler may end the read while waiting; the loop stops then and
                 // returns whatever bytes have arrived.
                 if (!m_Port.IsOpen)
                 {
@@ -464,6 +468,11 @@ namespace Normevio
                     for (int i = 0; i < m_Port.BytesToRead; i++)
                     {
                         byte b = (byte)m_Port.ReadByte();
+                        // A reply longer than the buffer doubles it.
+                        if (m_ReadBytes == m_ReadBuffer.Length)
+                        {
+                            Array.Resize(ref m_ReadBuffer, m_ReadBytes * 2);
+                        }
                         m_ReadBuffer[m_ReadBytes++] = b;
                         if (b == end_byte)
                         {
@@ -486,11 +495,11 @@ namespace Normevio
             if (NormevioProtocol.m_Encrypt)
             {
                 // Decryption runs only on a reply longer than 3 bytes that starts with 0x02. It
-                // covers the bytes from index 4 for m_ReadBytes - 3 bytes, using the shared
-                // default key. For a 10-byte reply that is offset 4, length 7.
+                // covers the bytes from index 4 to the end of the reply, using the shared default
+                // key. For a 10-byte reply that is offset 4, length 6.
                 if ((3 < m_ReadBytes) && (0x02 == (answer[0])))
                 {
-                    if (!NormevioProtocol.EncryptDecrypt(answer, 4, m_ReadBytes - 3, NormevioProtocol.g_default_enc_key, false))
+                    if (!NormevioProtocol.EncryptDecrypt(answer, 4, m_ReadBytes - 4, NormevioProtocol.g_default_enc_key, false))
                     {
                         answer = null;
                         answer = new byte[0];
@@ -516,6 +525,7 @@ namespace Normevio
                 m_Port.Close();
             }
 
+            m_Port.ErrorReceived -= this.ErrorReceivedHandler;
             m_Port.ErrorReceived += this.ErrorReceivedHandler;
             m_Port.ReadTimeout = 500;
             m_Port.ReceivedBytesThreshold = 1;

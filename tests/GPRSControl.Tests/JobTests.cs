@@ -261,6 +261,12 @@ public class JobTests
             command.Text = "NG;HTTP;address;";
             Ui.Click(form, "btnDirectSend");
             Assert.Equal("00;HTTP;address;" + Ui.Value(form, "NG;HTTP;address;") + ";", Items(form, "lstDirectLog").Last());
+
+            // A reply longer than 256 bytes comes back whole.
+            string address = "http://files.example/" + new string('a', 300) + ".php";
+            command.Text = "NS;HTTP;address;" + address + ";";
+            Ui.Click(form, "btnDirectSend");
+            Assert.Equal("00;HTTP;address;" + address + ";", Items(form, "lstDirectLog").Last());
         }
     }
 
