@@ -80,8 +80,7 @@ namespace GPRSControl
         /// </summary>
         private bool GetGPRSSettings()
         {
-            // Redraw is suspended while many fields change. StartRedraw is reached only on the
-            // success path.
+            // Redraw is suspended while many fields change, and resumed on every return.
             StopRedraw();
             ClearGPRSTxt();
             // NG;GPR;APN;		
@@ -89,6 +88,7 @@ namespace GPRSControl
             ngData += "NG;GPR;APN;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
             SetTextBoxString(txtGPSAPN, ngResp, "APN");
@@ -98,6 +98,7 @@ namespace GPRSControl
             ngData += "NG;GPR;user;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
             SetTextBoxString(txtGPRSUser, ngResp, "user");
@@ -107,6 +108,7 @@ namespace GPRSControl
             ngData += "NG;GPR;password;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
             SetTextBoxString(txtGPRSPassword, ngResp, "password");
@@ -116,6 +118,7 @@ namespace GPRSControl
             ngData += "NG;GPR;IP;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
             SetTextBoxIP(ngResp, "IP", txtGPRSIP1, txtGPRSIP2, txtGPRSIP3, txtGPRSIP4);
@@ -125,6 +128,7 @@ namespace GPRSControl
             ngData += "NG;GPR;DNS1;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
             SetTextBoxIP(ngResp, "DNS1", txtGPRSDNS11, txtGPRSDNS12, txtGPRSDNS13, txtGPRSDNS14);
@@ -134,6 +138,7 @@ namespace GPRSControl
             ngData += "NG;GPR;DNS2;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
             SetTextBoxIP(ngResp, "DNS2", txtGPRSDNS21, txtGPRSDNS22, txtGPRSDNS23, txtGPRSDNS24);
@@ -143,6 +148,7 @@ namespace GPRSControl
             ngData += "NG;GPR;GW;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
             SetTextBoxIP(ngResp, "GW", txtGPRSgw1, txtGPRSgw2, txtGPRSgw3, txtGPRSgw4);
@@ -152,6 +158,7 @@ namespace GPRSControl
             ngData += "NG;GPR;USELAN;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
            
@@ -176,6 +183,7 @@ namespace GPRSControl
             ngData += "NG;GPR;LANDHCP;";
             if (!sp_request(ngData, out ngResp))
             {
+                StartRedraw();
                 return false;
             }
 
@@ -473,7 +481,10 @@ namespace GPRSControl
             {
                 return false;
             }
-            SetStringSetting("SRV;files;ej;", GetFullPath(ej_file, txtFTPEJPath));
+            if (!SetStringSetting("SRV;files;ej;", GetFullPath(ej_file, txtFTPEJPath)))
+            {
+                return false;
+            }
             if (!SetStringSetting("SRV;files;cmd;", GetFullPath(cmd_file, txtFTPCmdPath)))
             {
                 return false;
@@ -582,7 +593,7 @@ namespace GPRSControl
         /// </summary>
         private bool SetRemoteSettings()
         {
-            if (!SetStringSetting("SRV;remote;address", txtRemoteAddress))
+            if (!SetStringSetting("SRV;remote;address;", txtRemoteAddress))
             {
                 return false;
             }
@@ -643,6 +654,8 @@ namespace GPRSControl
             if (parsedLogString.Length > 3)
             {
                 int.TryParse(parsedLogString[3], out log_type);
+                // A record without code or message fields shows them empty.
+                Array.Resize(ref parsedLogString, Math.Max(parsedLogString.Length, 6));
             }
             else
             {
@@ -833,7 +846,8 @@ namespace GPRSControl
         /// <summary>
         /// Takes the tax number as the 9 characters at index 20 of the response. The key is the 64
         /// characters after the first ';' at or after index 20. For example, if that ';' is at
-        /// index 29, the key is read from index 30 through 93.
+        /// index 29, the key is read from index 30 through 93. A reply too short for either
+        /// leaves it empty.
         /// </summary>
         private bool GetVatNumber()
         {
@@ -847,10 +861,10 @@ namespace GPRSControl
                 return false;
             }
 
-            int semiCoInd = ngResp.IndexOf(';', 20);
+            int semiCoInd = ngResp.Length > 20 ? ngResp.IndexOf(';', 20) : -1;
 
-            string vatNum = ngResp.Length > 18 ? ngResp.Substring(20, 9) : "";
-            string AESKey = ngResp.Length > 28 ? ngResp.Substring(semiCoInd + 1, 64) : "";
+            string vatNum = ngResp.Length > 28 ? ngResp.Substring(20, 9) : "";
+            string AESKey = semiCoInd > 0 && ngResp.Length > semiCoInd + 64 ? ngResp.Substring(semiCoInd + 1, 64) : "";
 
             txtAesKey.Text = AESKey;
             txtVatNum.Text = vatNum;

@@ -440,8 +440,10 @@ namespace GPRSControl
                 {
                     // Picks the first preset whose combo attribute equals this combo's Name and
                     // whose name equals the chosen item. When nothing matches, no control changes.
+                    // A name holding an apostrophe is quoted with double quotes.
+                    string quote = (null != item && item.Contains("'")) ? "\"" : "'";
                     XmlNode preset = m_Presets.SelectSingleNode(
-                        "/presets/preset[@combo='" + combo_name + "' and @name='" + item + "']"
+                        "/presets/preset[@combo='" + combo_name + "' and @name=" + quote + item + quote + "]"
                         );
                     if (null != preset)
                     {

@@ -1046,12 +1046,12 @@ namespace GPRSControl
 
             // Only an exact, case-sensitive match selects an item. Otherwise the selection is left
             // as is.
-            for (int i = 0; i < cmbGPRSAuthentication.Items.Count; i++)
+            for (int i = 0; i < box.Items.Count; i++)
             {
-                string s = cmbGPRSAuthentication.Items[i] as string;
+                string s = box.Items[i] as string;
                 if (s == res)
                 {
-                    cmbGPRSAuthentication.SelectedIndex = i;
+                    box.SelectedIndex = i;
                     return;
                 }
             }

@@ -81,6 +81,12 @@ public class RuleTests
             Assert.Equal("", get("00;HTTP;address;;", "address"));
             Assert.Equal("last", get("00;GPR;APN;last", "APN"));
             Assert.Equal("", get("00;GPR;APN;internet;", "user"));
+
+            // A combo setting selects the item in the combo it is given.
+            ComboBox speed = Ui.Get<ComboBox>(form, "cmbSpeed");
+            speed.SelectedItem = "9600";
+            Ui.Call(form, "SetComboBoxString", speed, "00;X;speed;19200;", "speed");
+            Assert.Equal("19200", speed.Text);
         }
     }
 
@@ -140,6 +146,8 @@ public class RuleTests
             Assert.Equal(2, args[1]);
             args = new object[] { "LOG;6;12:00:00;9;1;odd", null };
             Assert.Equal("6.  12:00:00 9 1 odd", Ui.Call(form, "TransformLog", args));
+            args = new object[] { "LOG;8;12:00:00;2", null };
+            Assert.Equal("8.  12:00:00 ERROR  ", Ui.Call(form, "TransformLog", args));
             args = new object[] { "LOG;7;x", null };
             Assert.Equal("", Ui.Call(form, "TransformLog", args));
             Assert.Equal(0, args[1]);
@@ -224,6 +232,14 @@ public class RuleTests
             Assert.Contains("Error: 04 - Check the protocol command fields", shown);
             Assert.Equal("Reg Settings save failed!", shown.Last());
             Assert.Equal("Save", Ui.Get<Button>(form, "btnSaveVat").Text);
+
+            // A device with no number and key yet: both boxes stay empty.
+            using (FakeLine line = new FakeLine(b => b == ENQ ? new[] { ACK } : b == ETX ? new[] { ACK }.Concat(TextFrame("00;VAT;SN0000000001;;;", false)).ToArray() : null))
+            {
+                Ui.Choose(form, line.Path, "9600");
+                Ui.Click(form, "btnLoadVat");
+                Assert.Equal(new[] { "", "" }, new[] { "txtVatNum", "txtAesKey" }.Select(n => Ui.Get<TextBox>(form, n).Text));
+            }
         }
     }
 
@@ -285,6 +301,10 @@ public class RuleTests
                 var shown = Ui.Statuses(form, () => Ui.Click(form, "btnConnect"));
                 Assert.Contains("Device missing or busy", shown);
                 Assert.Equal("LOAD ERROR", shown.Last());
+                // The failed load leaves the layout running: the status bar follows a taller window.
+                form.Height += 60;
+                Application.DoEvents();
+                Assert.Equal(form.ClientSize.Height, Ui.Get<Control>(form, "statMain").Bottom);
                 Assert.Equal(new[] { "Error entering interactive mode" }, Ui.Boxes(() => Ui.Click(form, "btnInteractive")));
 
                 Ui.Key(form, Keys.Control | Keys.Alt | Keys.Shift | Keys.A);
