@@ -352,7 +352,7 @@ namespace GPRSControl
         #endregion
 
         #region HTTP_SETTINGS
-        private void ClearHTTPPTxt()
+        private void ClearHTTPTxt()
         {
             txtHTTPTimeout.Text = "";
             txtHTTPAddress.Text = "";
@@ -832,7 +832,7 @@ namespace GPRSControl
         private bool GetAllHTTPSettings()
         {
             StopRedraw();
-            ClearHTTPPTxt();
+            ClearHTTPTxt();
             if (!GetHTTPSettings())
             {
                 StartRedraw();
@@ -1334,20 +1334,20 @@ namespace GPRSControl
         /// <summary>
         /// Checks one dotted-address part: it must be non-empty, numeric and no more than 255.
         /// </summary>
-        private bool ValidateIPPart(string IP)
+        private bool ValidateIPPart(string part)
         {
-            if (IP.Length == 0)
+            if (part.Length == 0)
             {
                 return false;
             }
-            int port = 0;
-            if (false == int.TryParse(IP, out port))
+            int value = 0;
+            if (false == int.TryParse(part, out value))
             {
                 return false;
             }
             else
             {
-                if (port > 255)
+                if (value > 255)
                 {
                     return false;
                 }
@@ -1393,8 +1393,8 @@ namespace GPRSControl
             {
                 return;
             }
-            int port = 0;
-            if (false == int.TryParse(box.Text, out port))
+            int value = 0;
+            if (false == int.TryParse(box.Text, out value))
             {
                 MessageBox.Show("Invalid IP");
                 box.Text = "";
@@ -1402,7 +1402,7 @@ namespace GPRSControl
             }
             else
             {
-                if (port > 255)
+                if (value > 255)
                 {
                     MessageBox.Show("Invalid IP");
                     box.Text = "";

@@ -19,7 +19,7 @@ namespace GPRSControl
         private const byte CAN = 0x18;
         private const int ENQUIRE_RETRIES = 4;
         private const int FRAME_ACK_RETRIES = 5;
-        private const int RECEICE_FRAME_RETRIES = 5;
+        private const int RECEIVE_FRAME_RETRIES = 5;
         /// <summary>
         /// All timeouts are whole seconds, because sio_wait builds a TimeSpan from seconds.
         /// </summary>
@@ -581,7 +581,7 @@ namespace GPRSControl
             }
             byte[] fullpacket;//buffer to receive full packet(STX, cmd, data, SI, BCC1, BCC2, ETX)
             i = 0;
-            while (i < RECEICE_FRAME_RETRIES)
+            while (i < RECEIVE_FRAME_RETRIES)
             {
                 int rxStatus = sio_wait(RECEIVE_STX_TIMEOUT);
                 switch(rxStatus)
@@ -599,7 +599,7 @@ namespace GPRSControl
                 byte result;
                 result = sio_read();
                 // A byte other than STX is skipped without using up one of the
-                // RECEICE_FRAME_RETRIES attempts.
+                // RECEIVE_FRAME_RETRIES attempts.
                 if (result != STX)
                     continue;
                 // The buffer is one byte larger than the 2048 stored bytes so the zero written at
@@ -912,11 +912,11 @@ namespace GPRSControl
 
             // Writes the resulting selection back right away, so invalid stored values are
             // replaced.
-            SaveSetings();
+            SaveSettings();
 
         }
 
-        protected void SaveSetings()
+        protected void SaveSettings()
         {
             m_ini.IniWriteValue("setup", "COMSpeed", cmbSpeed.SelectedIndex.ToString());
             m_ini.IniWriteValue("setup", "COMPort", cmbPort.SelectedIndex.ToString());
@@ -924,7 +924,7 @@ namespace GPRSControl
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            SaveSetings();
+            SaveSettings();
         }
         #endregion
         private void UpdatePort(string PortName)

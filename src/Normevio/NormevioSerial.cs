@@ -137,7 +137,7 @@ namespace Normevio
         /// timeout is in whole seconds. Returns 0 as soon as any byte is waiting, or -2 once the
         /// time runs out.
         /// </summary>
-        private int sio_wait_2(int timeout)
+        private int sio_wait(int timeout)
         {
             System.DateTime expire = System.DateTime.Now.Add(new System.TimeSpan(0, 0, timeout));
             do
