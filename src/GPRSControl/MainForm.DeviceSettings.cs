@@ -1155,17 +1155,17 @@ namespace GPRSControl
         #endregion
         #region MainForm_KeyDown
         /// <summary>
-        /// With Ctrl+Alt+Shift, key code 72 toggles btnHack and key code 65 toggles the advanced
-        /// tab. Alt with the digit keys selects a tab.
+        /// With Ctrl+Alt+Shift, H toggles btnHack and A toggles the advanced tab. Alt with the
+        /// digit keys selects a tab.
         /// </summary>
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.Alt && e.Control && e.Shift) && ((int)e.KeyCode == 72))
+            if ((e.Alt && e.Control && e.Shift) && (e.KeyCode == Keys.H))
             {
                 btnHack.Visible = !btnHack.Visible;
                 return;
             }
-            if ((e.Alt && e.Control && e.Shift) && ((int)e.KeyCode == 65))
+            if ((e.Alt && e.Control && e.Shift) && (e.KeyCode == Keys.A))
             {
                 // Turning advanced mode on loads the "tabDirect" page, and turning it off saves
                 // it.
@@ -1182,9 +1182,8 @@ namespace GPRSControl
             }
             if (e.Alt)
             {
-                // Key code 49 is '1', so Alt+1 selects the first tab. Indices past the last tab
-                // are ignored.
-                int index = (int)e.KeyCode - 49;
+                // Alt+1 selects the first tab. Indices past the last tab are ignored.
+                int index = e.KeyCode - Keys.D1;
                 if ((index >= 0) && (index < 10))
                 {
                     if (index < tabctlSettings.TabPages.Count)

@@ -17,7 +17,7 @@ namespace GPRSControl
         private void txtIP_KeyDown(object sender, KeyEventArgs e)
         {
             // [enter] and [ctrl + right arrow]
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 // Enter moves focus forward. If there is no next control, focus stays where it is.
                 Control ctrl = GetNextControl(sender as Control);
@@ -30,7 +30,7 @@ namespace GPRSControl
             if (e.Control)
             {
                 // ctrl + right arrow
-                if ((int)e.KeyCode == 39)
+                if (e.KeyCode == Keys.Right)
                 {
                     Control ctrl = GetNextControl(sender as Control);
                     if (ctrl != null)
@@ -38,7 +38,7 @@ namespace GPRSControl
                     return;
                 }
                 // ctrl + left arrow
-                if ((int)e.KeyCode == 37)
+                if (e.KeyCode == Keys.Left)
                 {
                     // Ctrl+Left arrow moves focus back one box.
                     Control ctrl = GetPreviousControl(sender as Control);
@@ -176,7 +176,7 @@ namespace GPRSControl
             // Enter sends anything.
             UpdateSerial();
 
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 // The direct controls stay disabled while the command runs, so a second send
                 // cannot start from this tab in the meantime.
@@ -246,9 +246,9 @@ namespace GPRSControl
         {
             if (e.Control)
             {
-                // 67 is the C key, so Ctrl+C copies the selected log lines. Each line is followed
-                // by CRLF, including the last one.
-                if (((int)e.KeyCode == 67) || ((int)e.KeyCode == 99))
+                // Ctrl+C copies the selected log lines, and so does Ctrl+NumPad3 (key code 99).
+                // Each line is followed by CRLF, including the last one.
+                if ((e.KeyCode == Keys.C) || (e.KeyCode == Keys.NumPad3))
                 {
                     string txt = "";
 
