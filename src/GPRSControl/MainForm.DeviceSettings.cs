@@ -701,9 +701,7 @@ namespace GPRSControl
             for (int index = 1; index <= log_size; ++index)
             {
                 byte[] tBuffer = m_Proto.CreateCommand(NormevioProtocol.CMD_GET, "LOG;" + index.ToString() + ";");
-                // The 10 passed here is the same value every other SendCommand call in this file
-                // uses.
-                byte[] resBuffer = SendCommand(tBuffer, 10);
+                byte[] resBuffer = SendCommand(tBuffer, NormevioProtocol.LF);
                 if (true != AnalyzeResponse(resBuffer))
                 {
                     break;
@@ -763,7 +761,7 @@ namespace GPRSControl
             }
 
             byte[] tBuffer = m_Proto.CreateCommand( NormevioProtocol.CMD_SET, "GPR;PINCHANGE;" + txtLOCKPin.Text + ";" + txtLOCKNewPin.Text + ";");
-            m_Response = this.SendCommand(tBuffer, 10);
+            m_Response = this.SendCommand(tBuffer, NormevioProtocol.LF);
             if (true != AnalyzeResponse(m_Response))
             {
                 ShowResponseError(m_Response);
@@ -784,7 +782,7 @@ namespace GPRSControl
             // Entering the PIN gets the long serial timeout for this one command. It is set back
             // right after, so later requests use the normal timeout.
             m_Serial.Timeout = NormevioSerial.SERIAL_LONG_TIMEOUT;
-            m_Response = this.SendCommand(tBuffer, 10);
+            m_Response = this.SendCommand(tBuffer, NormevioProtocol.LF);
             m_Serial.Timeout = NormevioSerial.SERIAL_TIMEOUT;
             if (true != AnalyzeResponse(m_Response))
             {
@@ -813,7 +811,7 @@ namespace GPRSControl
             }
 
             byte[] tBuffer = m_Proto.CreateCommand(NormevioProtocol.CMD_SET, "GPR;PINLOCK;"  + sim_on + ";" + txtLOCKPin.Text + ";");
-            m_Response = SendCommand(tBuffer, 10);
+            m_Response = SendCommand(tBuffer, NormevioProtocol.LF);
             if (true != AnalyzeResponse(m_Response))
             {
                 ShowResponseError(m_Response);

@@ -561,7 +561,7 @@ namespace GPRSControl
             byte[] data = m_Proto.CreateCommand(NormevioProtocol.CMD_GET, cmd);
             
             // Send data
-            m_Response = SendCommand(data, 10);
+            m_Response = SendCommand(data, NormevioProtocol.LF);
             
             // Analyze response
             if (AnalyzeResponse(m_Response))

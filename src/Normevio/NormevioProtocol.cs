@@ -14,8 +14,8 @@ namespace Normevio
         public const byte CMD_GET = (byte)'G';
         public const byte CMD_SET = (byte)'S';
 
-        private const byte STX = 0x02;
-        private const byte LF = 0x0A;
+        public const byte STX = 0x02;
+        public const byte LF = 0x0A;
 
         /// <summary>
         /// Replies are decrypted by NormevioSerial.SendCommand only while this is set. Nothing in

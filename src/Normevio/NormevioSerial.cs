@@ -494,10 +494,10 @@ namespace Normevio
 
             if (NormevioProtocol.m_Encrypt)
             {
-                // Decryption runs only on a reply longer than 3 bytes that starts with 0x02. It
+                // Decryption runs only on a reply longer than 3 bytes that starts with STX. It
                 // covers the bytes from index 4 to the end of the reply, using the shared default
                 // key. For a 10-byte reply that is offset 4, length 6.
-                if ((3 < m_ReadBytes) && (0x02 == (answer[0])))
+                if ((3 < m_ReadBytes) && (NormevioProtocol.STX == answer[0]))
                 {
                     if (!NormevioProtocol.EncryptDecrypt(answer, 4, m_ReadBytes - 4, NormevioProtocol.g_default_enc_key, false))
                     {
