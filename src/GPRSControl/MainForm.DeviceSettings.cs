@@ -20,13 +20,12 @@ namespace GPRSControl
         /// </summary>
         private bool SetIntSettingWithoutTextbox(string setting, int val)
         {
-            int num = val;
             string nsData = "",nsResp = "";
             StringBuilder settingString = new StringBuilder();
 
             settingString.Append("NS;");
             settingString.Append(setting);
-            settingString.Append(num.ToString());
+            settingString.Append(val.ToString());
             settingString.Append(";");
             nsData = settingString.ToString();
 
@@ -84,9 +83,8 @@ namespace GPRSControl
             StopRedraw();
             ClearGPRSTxt();
             // NG;GPR;APN;		
-            string ngData = "", ngResp;
-            ngData += "NG;GPR;APN;";
-            if (!sp_request(ngData, out ngResp))
+            string ngResp;
+            if (!sp_request("NG;GPR;APN;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -94,9 +92,7 @@ namespace GPRSControl
             SetTextBoxString(txtGPSAPN, ngResp, "APN");
 
             // NG;GPR;user;
-            ngData = "";
-            ngData += "NG;GPR;user;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;user;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -104,9 +100,7 @@ namespace GPRSControl
             SetTextBoxString(txtGPRSUser, ngResp, "user");
 
             // NG;GPR;password;
-            ngData = "";
-            ngData += "NG;GPR;password;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;password;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -114,9 +108,7 @@ namespace GPRSControl
             SetTextBoxString(txtGPRSPassword, ngResp, "password");
 
             // NG;GPR;IP;
-            ngData = "";
-            ngData += "NG;GPR;IP;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;IP;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -124,9 +116,7 @@ namespace GPRSControl
             SetTextBoxIP(ngResp, "IP", txtGPRSIP1, txtGPRSIP2, txtGPRSIP3, txtGPRSIP4);
 
             // NG;GPR;DNS1;
-            ngData = "";
-            ngData += "NG;GPR;DNS1;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;DNS1;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -134,9 +124,7 @@ namespace GPRSControl
             SetTextBoxIP(ngResp, "DNS1", txtGPRSDNS11, txtGPRSDNS12, txtGPRSDNS13, txtGPRSDNS14);
 
             // NG;GPR;DNS2;
-            ngData = "";
-            ngData += "NG;GPR;DNS2;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;DNS2;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -144,9 +132,7 @@ namespace GPRSControl
             SetTextBoxIP(ngResp, "DNS2", txtGPRSDNS21, txtGPRSDNS22, txtGPRSDNS23, txtGPRSDNS24);
 
             //NG;GPR;gateway;
-            ngData = "";
-            ngData += "NG;GPR;GW;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;GW;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -154,9 +140,7 @@ namespace GPRSControl
             SetTextBoxIP(ngResp, "GW", txtGPRSgw1, txtGPRSgw2, txtGPRSgw3, txtGPRSgw4);
 
             //NG;GPR;use lan;
-            ngData = "";
-            ngData += "NG;GPR;USELAN;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;USELAN;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -178,10 +162,7 @@ namespace GPRSControl
             }
 
             //NG;GPR;LAN use DHCP;
-            value = 0;
-            ngData = "";
-            ngData += "NG;GPR;LANDHCP;";
-            if (!sp_request(ngData, out ngResp))
+            if (!sp_request("NG;GPR;LANDHCP;", out ngResp))
             {
                 StartRedraw();
                 return false;
@@ -435,8 +416,7 @@ namespace GPRSControl
 
         string GetFilename(string src)
         {
-            string res = System.IO.Path.GetFileName(src);
-            return res;
+            return System.IO.Path.GetFileName(src);
         }
 
         /// <summary>
@@ -852,9 +832,8 @@ namespace GPRSControl
             txtAesKey.Text = "";
             txtVatNum.Text = "";
 
-            string ngData = "", ngResp;
-            ngData += "NG;VAT;";
-            if (!sp_request(ngData, out ngResp))
+            string ngResp;
+            if (!sp_request("NG;VAT;", out ngResp))
             {
                 return false;
             }
@@ -872,10 +851,8 @@ namespace GPRSControl
 
         private bool GetHTTPSettings()
         {
-            string ngData = "", ngResp;
-            ngData += "NG;HTTP;address;";
-
-            if (!sp_request(ngData, out ngResp))
+            string ngResp;
+            if (!sp_request("NG;HTTP;address;", out ngResp))
             {
                 return false;
             }
@@ -1412,7 +1389,7 @@ namespace GPRSControl
         #region InputVerification
         private void txtRemotePort_Validating(object sender, CancelEventArgs e)
         {
-            ValidatePort((TextBox)txtRemotePort);
+            ValidatePort(txtRemotePort);
         }
         private void txtIP_Validating(object sender, CancelEventArgs e)
         {

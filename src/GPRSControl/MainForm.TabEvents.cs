@@ -483,13 +483,11 @@ namespace GPRSControl
         }
         private void cmbFTPPresets_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox c = sender as ComboBox;
-            DoPreset(c);
+            DoPreset(sender as ComboBox);
         }
         private void cmbGPRSPresets_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox c = sender as ComboBox;
-            DoPreset(c);
+            DoPreset(sender as ComboBox);
         }
 
         #region External functions :
@@ -543,8 +541,7 @@ namespace GPRSControl
 
         private void cmbHTTPPresets_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox c = sender as ComboBox;
-            DoPreset(c);
+            DoPreset(sender as ComboBox);
         }
 
         private void btnInteractive_Click(object sender, EventArgs e)

@@ -455,14 +455,9 @@ namespace GPRSControl
         //  -2 - NO DEVICE 
         private int sio_wait(int timeout)
         {
-            DateTime start;
-            DateTime current;
-            start = DateTime.Now;
             // The timeout is in whole seconds, so a zero timeout still polls once before returning
             // -2.
-            TimeSpan span = new TimeSpan(0, 0, timeout);
-            DateTime stop = start.Add(span);
-            current = DateTime.Now;
+            DateTime stop = DateTime.Now.Add(new TimeSpan(0, 0, timeout));
             do
             {
                 if (m_Serial.GetBytesToRead() > 0)
@@ -472,9 +467,8 @@ namespace GPRSControl
                 // DoEvents lets UI events run while polling. This is why long operations disable
                 // the tab's controls first.
                 Application.DoEvents();
-                current = DateTime.Now;
             }
-            while (current.CompareTo(stop) < 0);
+            while (DateTime.Now.CompareTo(stop) < 0);
             return -2;
         }
 
@@ -521,9 +515,7 @@ namespace GPRSControl
                     case -1://serial port error
                         throw new Exception("Timeout.");
                 }
-                byte result;
-                result = sio_read();
-                if (result == ACK)
+                if (sio_read() == ACK)
                     break;
                 //Устройството прие няшо което не е ACK очакваме да приеме ACK пакета
             }
@@ -541,7 +533,7 @@ namespace GPRSControl
 
             for (i = 0; i < text.Length; i++)
             {
-                chkSum += (byte)text[i];
+                chkSum += text[i];
             }
             // The result is 0..99 so that it fits the two ASCII digits written after the
             // separator.
@@ -566,12 +558,8 @@ namespace GPRSControl
                     case -1:
                         return -1;//serial port error
                 }
-                {
-                    byte result;
-                    result = sio_read();//read ACK or NAK
-                    if (result == ACK)
-                        break;
-                }
+                if (sio_read() == ACK)//read ACK or NAK
+                    break;
                 
             }
             // Every frame attempt timed out or was answered with something other than ACK: -3.
@@ -596,11 +584,9 @@ namespace GPRSControl
                         return -1;//serial error port
                 }
                 //get STX
-                byte result;
-                result = sio_read();
                 // A byte other than STX is skipped without using up one of the
                 // RECEIVE_FRAME_RETRIES attempts.
-                if (result != STX)
+                if (sio_read() != STX)
                     continue;
                 // The buffer is one byte larger than the 2048 stored bytes so the zero written at
                 // index count always fits.
@@ -1059,8 +1045,7 @@ namespace GPRSControl
 
         private void SetTextBoxString(TextBox box, String Response, String setting)
         {
-            String res = GetResponseSetting(Response, setting);
-            box.Text = res;
+            box.Text = GetResponseSetting(Response, setting);
         }
 
         private void SetTextBoxIP(String Response, String setting, TextBox box1, TextBox box2, TextBox box3, TextBox box4)
@@ -1123,8 +1108,7 @@ namespace GPRSControl
             int val = 0;
             // Non-numeric text is shown as "0".
             Int32.TryParse(res, out val);
-            res = val.ToString();
-            box.Text = res;
+            box.Text = val.ToString();
         }
 
         private int GetIntegerFromResponse(String Response, String setting)
@@ -1144,14 +1128,12 @@ namespace GPRSControl
                 return;
             if (Response[2] == '0' && Response[3] == '0')
                 return;
-            int i;
             // Bytes 0x30..0x40 ('0'..'@') map to 0..16. Anything else is treated as 0, which adds
             // no line.
-            i = Response[2] - '0';
+            int i = Response[2] - '0';
             if ((0 > i) || (i > 16))
                 i = 0;
-            int j;
-            j = Response[3] - '0';
+            int j = Response[3] - '0';
             if ((0 > j) || (j > 16))
                 j = 0;
 
@@ -1175,7 +1157,7 @@ namespace GPRSControl
                 return false;
 
             // Проверява специални случаи на ACK
-            if (Response[0] == (byte)ACK)
+            if (Response[0] == ACK)
             {
                 // A response starting with ACK must be exactly 7 bytes with "00" at positions 2
                 // and 3. Any other first byte counts as accepted.

@@ -501,7 +501,6 @@ namespace Normevio
                 {
                     if (!NormevioProtocol.EncryptDecrypt(answer, 4, m_ReadBytes - 4, NormevioProtocol.g_default_enc_key, false))
                     {
-                        answer = null;
                         answer = new byte[0];
                     }
                 }
