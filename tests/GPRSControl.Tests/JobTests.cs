@@ -51,7 +51,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job01_StartListsTabsPortsAndPresetsAndKeepsThePortAndSpeed()
+    public void StartListsTabsPortsAndPresetsAndKeepsThePortAndSpeed()
     {
         string ini = Application.StartupPath + "\\GprsControl.ini";
         File.Delete(ini);
@@ -82,7 +82,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_FindSelectsTheDevicesPortAndSpeed()
+    public void FindSelectsTheDevicesPortAndSpeed()
     {
         using (MainForm form = Ui.Open())
         {
@@ -94,7 +94,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_ConnectLoadsSettingsAndLog()
+    public void ConnectLoadsSettingsAndLog()
     {
         using (MainForm form = Ui.OpenOnDevice())
         {
@@ -111,7 +111,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_GprsSaveWritesTheFieldsAndLoadShowsWhatTheDeviceHolds()
+    public void GprsSaveWritesTheFieldsAndLoadShowsWhatTheDeviceHolds()
     {
         using (MainForm form = Ui.OpenOnDevice())
         {
@@ -135,7 +135,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_ModeEnablesTheInputsThatItSends()
+    public void ModeEnablesTheInputsThatItSends()
     {
         string[] addresses = new[] { "txtGPRSIP", "txtGPRSDNS1", "txtGPRSDNS2", "txtGPRSgw" }
             .SelectMany(a => Enumerable.Range(1, 4).Select(i => a + i)).ToArray();
@@ -161,7 +161,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_HttpAddressSaveAndLoad()
+    public void HttpAddressSaveAndLoad()
     {
         using (MainForm form = Ui.OpenOnDevice())
         {
@@ -178,7 +178,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_RegistrationLoadsAndSavesInTwoSteps()
+    public void RegistrationLoadsAndSavesInTwoSteps()
     {
         using (MainForm form = Ui.OpenOnDevice())
         {
@@ -204,7 +204,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_LogRefreshListsTheDevicesEntries()
+    public void LogRefreshListsTheDevicesEntries()
     {
         using (MainForm form = Ui.OpenOnDevice())
         {
@@ -217,7 +217,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_PresetsFillTheirFields()
+    public void PresetsFillTheirFields()
     {
         using (MainForm form = Ui.Open())
         {
@@ -234,7 +234,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_DirectCommandAsTheFirstActionGetsTheDevicesReply()
+    public void DirectCommandAsTheFirstActionGetsTheDevicesReply()
     {
         using (MainForm form = Ui.OpenOnDevice())
         {
@@ -271,7 +271,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_InteractiveModeIsEntered()
+    public void InteractiveModeIsEntered()
     {
         using (MainForm form = Ui.OpenOnDevice())
         {
@@ -283,7 +283,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_FillPutsTheChosenProvidersSettingsInTheFields()
+    public void FillPutsTheChosenProvidersSettingsInTheFields()
     {
         using (MainForm form = Ui.Open())
         {
@@ -299,7 +299,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_KeysSelectTabsAndMoveBetweenAddressBoxes()
+    public void KeysSelectTabsAndMoveBetweenAddressBoxes()
     {
         using (MainForm form = Ui.Open())
         {
